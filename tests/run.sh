@@ -1,0 +1,21 @@
+#!/bin/bash
+# Builds, starts the site through start.sh, runs the checks; the last line is "N passed, N failed".
+cd "$(dirname "$0")/.."
+dotnet build -v q 002_WelveriaWeb || exit 1
+setsid bash start.sh & pid=$!
+trap 'kill -- -$pid' EXIT
+u=http://localhost:1482
+for i in $(seq 60); do curl -sf $u/websvr/websvr.asmx >/dev/null && break; sleep 1; done
+p=0 f=0
+t() { if $1; then p=$((p+1)); else f=$((f+1)); echo "FAIL: $1"; fi; }
+
+test_delnews() {
+  curl -s -H 'Content-Type: text/xml' -H 'SOAPAction: "http://tempuri.org/DelNews"' $u/websvr/websvr.asmx \
+    -d '<Envelope xmlns="http://schemas.xmlsoap.org/soap/envelope/"><Body><DelNews xmlns="http://tempuri.org/"><getid>3,5,</getid></DelNews></Body></Envelope>' |
+    grep -q '<DelNewsResult>3,5,</DelNewsResult>' &&
+    [ "$(curl -s -H 'Content-Type: application/json' -d '{"getid":"3,5,"}' $u/websvr/websvr.asmx/DelNews)" = '{"d":"3,5,"}' ]
+}
+t test_delnews
+
+echo "$p passed, $f failed"
+[ $f = 0 ]
