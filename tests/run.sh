@@ -2,10 +2,11 @@
 # Builds, starts the site through start.sh, runs the checks; the last line is "N passed, N failed".
 cd "$(dirname "$0")/.."
 dotnet build -v q 002_WelveriaWeb || exit 1
-setsid bash start.sh & pid=$!
-trap 'kill -- -$pid' EXIT
+db=$(mktemp -u --suffix=.db)
+setsid bash start.sh $db & pid=$!
 u=http://localhost:1482
 for i in $(seq 60); do curl -sf $u/websvr/websvr.asmx >/dev/null && break; sleep 1; done
+for i in $(seq 20); do echo "INSERT INTO qiwen VALUES ($i,'Title $i','T$i');"; done | sqlite3 $db
 p=0 f=0
 t() { if $1; then p=$((p+1)); else f=$((f+1)); echo "FAIL: $1"; fi; }
 
@@ -17,5 +18,15 @@ test_delnews() {
 }
 t test_delnews
 
+ids() { grep -o '>[0-9]*</label>' | tr -dc '0-9\n' | paste -sd,; }
+test_list_pages() {
+  local one=$(curl -s $u/Admin/default.aspx)
+  [ "$(ids <<<"$one")" = "$(seq -s, 9)" ] &&
+    [ "$(grep -o 'href="[^"]*' <<<"$one" | paste -sd' ')" = 'href="default.aspx?page=1 href="default.aspx?page=2 href="default.aspx?page=3' ] &&
+    [ "$(curl -s "$u/Admin/default.aspx?page=3" | ids)" = 19,20 ]
+}
+t test_list_pages
+
+kill -- -$pid; wait $pid; rm $db
 echo "$p passed, $f failed"
 [ $f = 0 ]

@@ -27,7 +27,7 @@ namespace Welveria.Web.Admin
         protected void BindList()
         {
             Rep_List.PageSize = 9;
-            Rep_List.PageLink = "http://localhost:1482/default.aspx";
+            Rep_List.PageLink = "default.aspx";
             // A missing page parameter means page one; a non-numeric value makes int.Parse throw.
             Rep_List.CurrentPage = Request.QueryString["page"] == null ? 1 : int.Parse(Request.QueryString["page"]);
             DataSet ds = GetListByPage.GetDataSet("qiwen", "ID,Title,ShortTitle", "", "", "", "id", Rep_List.CurrentPage, Rep_List.PageSize, 1);
