@@ -27,6 +27,25 @@ test_list_pages() {
 }
 t test_list_pages
 
+test_select_all() {
+  local one=$(curl -s $u/Admin/default.aspx)
+  [ "$(grep -c "ItemCheckBox_[0-9]*').checked = bAll" <<<"$one")" = 9 ] &&
+    grep -q 'TopCheckBox" onclick="CheckStatus()"' <<<"$one" &&
+    ! curl -s "$u/Admin/default.aspx?page=4" | grep -q 'CheckStatus\|</label>'
+}
+t test_select_all
+
+post() {
+  local one=$(curl -s $u/Admin/default.aspx) k
+  for k in __VIEWSTATE __EVENTVALIDATION; do set -- "$@" --data-urlencode "$k=$(grep -o "id=\"$k\" value=\"[^\"]*" <<<"$one" | cut -d'"' -f4)"; done
+  curl -s $u/Admin/default.aspx -d btn_DelAll=Delete "$@"
+}
+test_delete_all() {
+  post -d 'Rep_List$ctl03$ItemCheckBox=on' -d 'Rep_List$ctl05$ItemCheckBox=on' | grep -q '^3,5,<html>' &&
+    post | grep -q '^<html>'
+}
+t test_delete_all
+
 kill -- -$pid; wait $pid; rm $db
 echo "$p passed, $f failed"
 [ $f = 0 ]

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Welveria.Web.Admin._default" %>
 <%@ Register TagPrefix="W" Namespace="Welveria.Control" Assembly="Welveria.Web" %>
 <html><body><form id="form1" runat="server">
-<W:Repeater ID="Rep_List" runat="server" OnPreRender="Rep_List_PreRender">
+<W:Repeater ID="Rep_List" runat="server" EnableViewState="false" OnPreRender="Rep_List_PreRender">
 <HeaderTemplate><asp:CheckBox ID="TopCheckBox" runat="server" /><br /></HeaderTemplate>
 <ItemTemplate><asp:CheckBox ID="ItemCheckBox" runat="server" Text='<%# Eval("ID") %>' /> <%# Eval("Title") %><br /></ItemTemplate>
 </W:Repeater>
