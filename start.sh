@@ -3,8 +3,8 @@
 # http://localhost:1482/ (Admin/default.aspx, websvr/websvr.asmx).
 cd "$(dirname "$0")"
 db=${1:-welveria.db}
-[ -f "$db" ] || sqlite3 "$db" < 001_WelveriaBusFacade/qiwen.sql
+[ -f "$db" ] || sqlite3 "$db" < Welveria.BusFacade/qiwen.sql
 python3 stubs/sqlserver.py "$db" &
-fastcgi-mono-server4 /applications=/:$PWD/002_WelveriaWeb/src /socket=tcp:127.0.0.1:9000 &
+fastcgi-mono-server4 /applications=/:$PWD/Welveria.Web/src /socket=tcp:127.0.0.1:9000 &
 echo "Open http://localhost:1482/Admin/default.aspx"
 exec nginx -p "$PWD" -c nginx.conf

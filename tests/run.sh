@@ -1,7 +1,7 @@
 #!/bin/bash
 # Builds, starts the site through start.sh, runs the checks; the last line is "N passed, N failed".
 cd "$(dirname "$0")/.."
-dotnet build -v q 002_WelveriaWeb || exit 1
+dotnet build -v q Welveria.Web || exit 1
 db=$(mktemp -u --suffix=.db)
 setsid bash start.sh $db & pid=$!
 u=http://localhost:1482
